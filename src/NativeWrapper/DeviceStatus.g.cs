@@ -27,7 +27,6 @@ namespace NativeWrapper
     public sealed class DiscoverCredentials : global::NativeWrapper.IDiscoverCredentialsClass
     {
         // Methods
-        [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
         public  extern  DiscoverCredentials();
         [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
         public  static extern  string getSERVER_OPCO_TEST();
@@ -99,6 +98,22 @@ namespace NativeWrapper
     internal interface IPinWrapperFactory
     {
         global::NativeWrapper.PinWrapper CreatePinWrapper([global::System.Runtime.InteropServices.InAttribute()] global::NativeWrapper.JSCallback jsCallback);
+    }
+}
+namespace NativeWrapper
+{
+    [global::Windows.Foundation.Metadata.ExclusiveToAttribute(typeof(global::NativeWrapper.DiscoverCredentials))]
+    [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
+    internal interface IDiscoverCredentialsClass
+    {
+    }
+}
+namespace NativeWrapper
+{
+    [global::Windows.Foundation.Metadata.ExclusiveToAttribute(typeof(global::NativeWrapper.ReportingCredentials))]
+    [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
+    internal interface IReportingCredentialsClass
+    {
     }
 }
 namespace NativeWrapper
@@ -176,7 +191,6 @@ namespace NativeWrapper
     public sealed class PinWrapper : global::NativeWrapper.IPinWrapperClass
     {
         // Methods
-        [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
         public  extern  PinWrapper([global::System.Runtime.InteropServices.InAttribute()] global::NativeWrapper.JSCallback jsCallback);
         [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
         public  extern  uint ChangePin([global::System.Runtime.InteropServices.InAttribute()] string networkAdapterId, [global::System.Runtime.InteropServices.InAttribute()] string oldPin, [global::System.Runtime.InteropServices.InAttribute()] string newPin);
@@ -202,7 +216,6 @@ namespace NativeWrapper
     public sealed class ReportingCredentials : global::NativeWrapper.IReportingCredentialsClass
     {
         // Methods
-        [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
         public  extern  ReportingCredentials();
         [global::Windows.Foundation.Metadata.VersionAttribute(16777216)]
         public  static extern  string getBaseUrl();
@@ -219,7 +232,6 @@ namespace NativeWrapper
 namespace Microsoft.MBN
 {
     [global::System.Runtime.InteropServices.GuidAttribute("CD1A4B17-BDC9-11DC-A8A8-001321F1405F")]
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_INTERFACE_CAPS")]
     [global::System.Runtime.InteropServices.StructLayoutAttribute(global::System.Runtime.InteropServices.LayoutKind.Sequential, Pack=8)]
     [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
     internal struct InterfaceCapabilities
@@ -260,7 +272,6 @@ namespace Microsoft.MBN
 }
 namespace Microsoft.MBN
 {
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_PIN_FORMAT")]
     [global::System.Runtime.InteropServices.GuidAttribute("C2A93665-BDCD-11DC-A8A8-001321F1405F")]
     internal enum PinFormat
     {
@@ -272,7 +283,6 @@ namespace Microsoft.MBN
 namespace Microsoft.MBN
 {
     [global::System.Runtime.InteropServices.GuidAttribute("DCBBBAB6-9006-4BBB-AAEE-338E368AF6FA")]
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_PIN_INFO")]
     [global::System.Runtime.InteropServices.StructLayoutAttribute(global::System.Runtime.InteropServices.LayoutKind.Sequential, Pack=4)]
     [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
     internal struct PinInfoNative
@@ -287,7 +297,6 @@ namespace Microsoft.MBN
 }
 namespace Microsoft.MBN
 {
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_PIN_MODE")]
     [global::System.Runtime.InteropServices.GuidAttribute("BD8A2871-BDCD-11DC-A8A8-001321F1405F")]
     internal enum PinMode
     {
@@ -297,7 +306,6 @@ namespace Microsoft.MBN
 }
 namespace Microsoft.MBN
 {
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_PIN_STATE")]
     [global::System.Runtime.InteropServices.GuidAttribute("D11BD29D-BDCD-11DC-A8A8-001321F1405F")]
     internal enum PinState
     {
@@ -308,7 +316,6 @@ namespace Microsoft.MBN
 }
 namespace Microsoft.MBN
 {
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_PIN_TYPE")]
     [global::System.Runtime.InteropServices.GuidAttribute("DCBBBAB6-6005-4BBB-AAEE-338E368AF6FA")]
     internal enum PinType
     {
@@ -327,7 +334,6 @@ namespace Microsoft.MBN
 }
 namespace Microsoft.MBN
 {
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_READY_STATE")]
     [global::System.Runtime.InteropServices.GuidAttribute("DCBBBAB6-6003-4BBB-AAEE-338E368AF6FA")]
     internal enum ReadyState
     {
@@ -343,7 +349,6 @@ namespace Microsoft.MBN
 }
 namespace Microsoft.MBN
 {
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute("DCBBBAB6-0001-4BBB-AAEE-338E368AF6FA", "Microsoft.MBN.MBN_VOICE_CLASS")]
     [global::System.Runtime.InteropServices.GuidAttribute("DCBBBAB6-6012-4BBB-AAEE-338E368AF6FA")]
     internal enum VoiceClass
     {

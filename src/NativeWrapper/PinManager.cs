@@ -28,7 +28,7 @@ namespace NativeWrapper
         private EventRegistrationTokenTable<EventHandler<object>> m_RaiseOnCompleteEventTable;
         public event EventHandler<object> RaiseOnCompleteEvent {
             add {
-                return EventRegistrationTokenTable<EventHandler<object>>.GetOrCreateEventRegistrationTokenTable(ref m_RaiseOnCompleteEventTable).AddEventHandler(value);
+                EventRegistrationTokenTable<EventHandler<object>>.GetOrCreateEventRegistrationTokenTable(ref m_RaiseOnCompleteEventTable).AddEventHandler(value);
             }
             remove {
                 EventRegistrationTokenTable<EventHandler<object>>.GetOrCreateEventRegistrationTokenTable(ref m_RaiseOnCompleteEventTable).RemoveEventHandler(value);

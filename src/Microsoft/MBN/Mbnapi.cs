@@ -43,6 +43,17 @@ namespace Microsoft.MBN
         MBN_CELLULAR_CLASS_CDMA  = 0x00000002,
     }
 
+    // -----------------------------------------------------------------------
+    //  MBN_ACTIVATION_STATE
+    internal enum ActivationState
+    {
+        MBN_ACTIVATION_STATE_NONE          = 0,
+        MBN_ACTIVATION_STATE_ACTIVATED     = 1,
+        MBN_ACTIVATION_STATE_ACTIVATING    = 2,
+        MBN_ACTIVATION_STATE_DEACTIVATED   = 3,
+        MBN_ACTIVATION_STATE_DEACTIVATING  = 4,
+    }
+
     // ---------------------------------------------------------------------------
     // IID_IMbnPin
     //--------------------------------------------------------------------------
@@ -220,6 +231,16 @@ namespace Microsoft.MBN
     };
 
     // ---------------------------------------------------------------------------
+    // MbnInterfaceManager CoClass
+    //--------------------------------------------------------------------------
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [Guid("DCBBBAB6-201B-4BBB-AAEE-338E368AF6FA")]
+    internal interface MbnInterfaceManagerCoClass : IMbnInterfaceManager
+    {
+    }
+
+    // ---------------------------------------------------------------------------
     // IMbnInterface
     //--------------------------------------------------------------------------
     [ComImport()]
@@ -262,5 +283,26 @@ namespace Microsoft.MBN
         //STDMETHODIMP GetConnection( _COM_Outptr_ IMbnConnection** ppConnection );
         [return: MarshalAs(UnmanagedType.Interface)]
         IMbnConnection GetConnection();
+    }
+
+    // ---------------------------------------------------------------------------
+    // IMbnConnection
+    //--------------------------------------------------------------------------
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [Guid("DCBBBAB6-200D-4BBB-AAEE-338E368AF6FA")]
+    internal interface IMbnConnection
+    {
+        /// <summary>
+        /// Hold the slots of ConnectionID, InterfaceID, Connect and Disconnect, ahead of
+        /// GetConnectionState.
+        /// </summary>
+        void Reserved1();  // reserved vtable slots
+        void Reserved2();
+        void Reserved3();
+        void Reserved4();
+
+        //STDMETHODIMP GetConnectionState( _Out_ MBN_ACTIVATION_STATE* ConnectionState, _Out_ BSTR* ProfileName );
+        void GetConnectionState(out ActivationState connectionState, [MarshalAs(UnmanagedType.BStr)] out string profileName);
     }
 }
