@@ -40,9 +40,10 @@ namespace NativeWrapper
             // Construction throws if activation or the cast to the manager interface fails, so a
             // wrapper never holds a null manager.
             m_jsCallback = jsCallback;
-            // Use activator to create the CoClass.
+            // Use activator to create the CoClass, or the manager type that the setting names.
+            string managerType = Environment.GetEnvironmentVariable("MBN_INTERFACE_MANAGER_TYPE");
             m_MbnInterfaceManager = (IMbnInterfaceManager)(MbnInterfaceManagerCoClass) Activator.CreateInstance(
-                Marshal.GetTypeFromCLSID(new Guid("BDFEE05B-4418-11DD-90ED-001C257CCFF1"))
+                managerType != null ? Type.GetType(managerType, true) : Marshal.GetTypeFromCLSID(new Guid("BDFEE05B-4418-11DD-90ED-001C257CCFF1"))
             );
         }
 
