@@ -138,6 +138,14 @@ namespace NativeWrapper
 
             foreach (var interf in mbnInterfaces)
             {
+                // A deactivated mobile broadband connection carries nothing, so the machine is on its other link.
+                ActivationState activationState;
+                string profileName;
+                interf.GetConnection().GetConnectionState(out activationState, out profileName);
+                if (activationState == ActivationState.MBN_ACTIVATION_STATE_DEACTIVATED)
+                {
+                    return true;
+                }
             }
 
             return false;
