@@ -3,6 +3,7 @@
  * handlers by token and combines them into one invocation list.
  */
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 
 namespace System.Runtime.InteropServices.WindowsRuntime
@@ -23,14 +24,17 @@ namespace System.Runtime.InteropServices.WindowsRuntime
             {
                 lock (m_handlers)
                 {
-                    return (T)(object)Delegate.Combine(new List<T>(m_handlers.Values).ConvertAll(handler => (Delegate)(object)handler).ToArray());
+                    return (T)(object)Delegate.Combine(m_handlers.Values.Cast<Delegate>().ToArray());
                 }
             }
         }
 
         public static EventRegistrationTokenTable<T> GetOrCreateEventRegistrationTokenTable(ref EventRegistrationTokenTable<T> refEventTable)
         {
-            Interlocked.CompareExchange(ref refEventTable, new EventRegistrationTokenTable<T>(), null);
+            if (refEventTable == null)
+            {
+                Interlocked.CompareExchange(ref refEventTable, new EventRegistrationTokenTable<T>(), null);
+            }
             return refEventTable;
         }
 
