@@ -120,8 +120,7 @@ namespace MbnStub
             if (FitsLength(newPin) && puk == m_modem.Puk)
             {
                 m_modem.Pin = newPin;
-                m_modem.AttemptsLeft = m_modem.PinAttempts;
-                m_modem.Unlocked = true;
+                Unlock();
                 status = S_OK;
             }
             requestID = ReportPin((sink, info, id) => sink.OnUnblockComplete(this, ref info, id, status));
@@ -142,10 +141,15 @@ namespace MbnStub
                 m_modem.AttemptsLeft--;
                 return E_FAIL;
             }
-            m_modem.AttemptsLeft = m_modem.PinAttempts;
-            m_modem.Unlocked = true;
+            Unlock();
             apply();
             return S_OK;
+        }
+
+        private void Unlock()
+        {
+            m_modem.AttemptsLeft = m_modem.PinAttempts;
+            m_modem.Unlocked = true;
         }
 
         private bool FitsLength(string pin)
