@@ -42,7 +42,7 @@ namespace NativeWrapper
             m_jsCallback = jsCallback;
             // Use activator to create the CoClass, or the manager type that the setting names.
             string managerType = Environment.GetEnvironmentVariable("MBN_INTERFACE_MANAGER_TYPE");
-            m_MbnInterfaceManager = (IMbnInterfaceManager)(MbnInterfaceManagerCoClass) Activator.CreateInstance(
+            m_MbnInterfaceManager = (IMbnInterfaceManager)Activator.CreateInstance(
                 managerType != null ? Type.GetType(managerType, true) : Marshal.GetTypeFromCLSID(new Guid("BDFEE05B-4418-11DD-90ED-001C257CCFF1"))
             );
         }

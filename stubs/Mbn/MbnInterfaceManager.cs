@@ -15,7 +15,7 @@ using Microsoft.MBN;
 
 namespace MbnStub
 {
-    class MbnInterfaceManager : MbnInterfaceManagerCoClass, IConnectionPointContainer
+    class MbnInterfaceManager : IMbnInterfaceManager, IConnectionPointContainer
     {
         private const int CONNECT_E_NOCONNECTION = unchecked((int)0x80040200);
 

@@ -231,16 +231,6 @@ namespace Microsoft.MBN
     };
 
     // ---------------------------------------------------------------------------
-    // MbnInterfaceManager CoClass
-    //--------------------------------------------------------------------------
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [Guid("DCBBBAB6-201B-4BBB-AAEE-338E368AF6FA")]
-    internal interface MbnInterfaceManagerCoClass : IMbnInterfaceManager
-    {
-    }
-
-    // ---------------------------------------------------------------------------
     // IMbnInterface
     //--------------------------------------------------------------------------
     [ComImport()]
