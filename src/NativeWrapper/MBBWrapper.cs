@@ -82,8 +82,7 @@ namespace NativeWrapper
         {
             if (!string.IsNullOrEmpty(networkAdapterId))
             {
-                var iface = FindInterface(networkAdapterId);
-                return iface;
+                return FindInterface(networkAdapterId);
             }
             else
             {
