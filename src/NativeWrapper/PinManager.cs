@@ -88,20 +88,19 @@ namespace NativeWrapper
         }
 
         /// <summary>
-        /// pinState receives the out value that IMbnPin.Enter declares as a request ID, so the
-        /// return is that ID, which the later enter completion carries as requestId. The callback
-        /// runs only if Enter didn't throw.
+        /// Returns the request ID that IMbnPin.Enter hands out, which the later enter completion
+        /// carries as requestId. The callback runs only if Enter didn't throw.
         /// </summary>
         public uint EnterPin(string networkAdapterId, string pinSuggestion) {
-            uint pinState = 0;
+            uint requestId = 0;
 
             var cellularInterface = m_mbbWrapper.GetInterface(networkAdapterId) as IMbnPinManager;
             IMbnPin pin = cellularInterface.GetPin(PinType.MBN_PIN_TYPE_PIN1);
-            pin.Enter(pinSuggestion, out pinState);
+            pin.Enter(pinSuggestion, out requestId);
 
             m_jsCallback.Invoke("enterPin");
 
-            return pinState;
+            return requestId;
         }
 
         /// <summary>
@@ -109,14 +108,14 @@ namespace NativeWrapper
         /// ID.
         /// </summary>
         public uint ChangePin(string networkAdapterId, string oldPin, string newPin) {
-            uint pinState = 0;
+            uint requestId = 0;
             var cellularInterface = m_mbbWrapper.GetInterface(networkAdapterId) as IMbnPinManager;
             IMbnPin pin = cellularInterface.GetPin(PinType.MBN_PIN_TYPE_PIN1);
-            pin.Change(oldPin, newPin, out pinState);
+            pin.Change(oldPin, newPin, out requestId);
 
             m_jsCallback.Invoke("changePin");
 
-            return pinState;
+            return requestId;
         }
 
         /// <summary>
@@ -125,13 +124,13 @@ namespace NativeWrapper
         /// interface.
         /// </summary>
         public uint GetPinState(string networkAdapterId) {
-            uint pinState = 0;
+            uint requestId = 0;
             var cellularInterface = m_mbbWrapper.GetInterface(networkAdapterId) as IMbnPinManager;
-            cellularInterface.GetPinState(out pinState);
+            cellularInterface.GetPinState(out requestId);
 
             m_jsCallback.Invoke("getPinState");
             
-            return pinState;
+            return requestId;
         }
 
         /// <summary>
@@ -139,14 +138,14 @@ namespace NativeWrapper
         /// request ID is returned.
         /// </summary>
         public uint EnablePin(string networkAdapterId, string newPin) {
-            uint pinState = 0;
+            uint requestId = 0;
             var cellularInterface = m_mbbWrapper.GetInterface(networkAdapterId) as IMbnPinManager;
             IMbnPin pin = cellularInterface.GetPin(PinType.MBN_PIN_TYPE_PIN1);
-            pin.Enable(newPin, out pinState);
+            pin.Enable(newPin, out requestId);
 
             m_jsCallback.Invoke("enablePin");
 
-            return pinState;
+            return requestId;
 
         }
 
@@ -155,14 +154,14 @@ namespace NativeWrapper
         /// ID, not the resulting state.
         /// </summary>
         public uint DisablePin(string networkAdapterId, string oldPin) {
-            uint pinState = 0;
+            uint requestId = 0;
             var cellularInterface = m_mbbWrapper.GetInterface(networkAdapterId) as IMbnPinManager;
             IMbnPin pin = cellularInterface.GetPin(PinType.MBN_PIN_TYPE_PIN1);
-            pin.Disable(oldPin, out pinState);
+            pin.Disable(oldPin, out requestId);
          
             m_jsCallback.Invoke("disablePin");
 
-            return pinState;
+            return requestId;
 
         }
 
@@ -171,14 +170,14 @@ namespace NativeWrapper
         /// through the pin events sink.
         /// </summary>
         public uint UnblockPin(string networkAdapterId, string puk, string newPin) {
-            uint pinState = 0;
+            uint requestId = 0;
             var cellularInterface = m_mbbWrapper.GetInterface(networkAdapterId) as IMbnPinManager;
             IMbnPin pin = cellularInterface.GetPin(PinType.MBN_PIN_TYPE_PIN1);
-            pin.Unblock(puk, newPin, out pinState);
+            pin.Unblock(puk, newPin, out requestId);
 
             m_jsCallback.Invoke("unblockPin");
 
-            return pinState;
+            return requestId;
         }
 
         ////Methods and features to work with Events
