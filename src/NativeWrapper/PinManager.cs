@@ -65,26 +65,26 @@ namespace NativeWrapper
 
             m_jsCallback.Invoke("pinProperties");
 
-            PinProperties pSC = default(PinProperties);
+            PinProperties properties = default(PinProperties);
             switch (pin.PinFormat) {
                 case PinFormat.MBN_PIN_FORMAT_NONE:
-                    pSC.format = "none";
+                    properties.format = "none";
                     break;
                 case PinFormat.MBN_PIN_FORMAT_NUMERIC:
-                    pSC.format = "numeric";
+                    properties.format = "numeric";
                     break;
                 case PinFormat.MBN_PIN_FORMAT_ALPHANUMERIC:
-                    pSC.format = "alphanumeric";
+                    properties.format = "alphanumeric";
                     break;
                 default:
-                    pSC.format = "unknown";
+                    properties.format = "unknown";
                     break;
             }
-            pSC.enabled= pin.PinMode==PinMode.MBN_PIN_MODE_ENABLED;
-            pSC.minLength = pin.PinLengthMin;
-            pSC.maxLength = pin.PinLengthMax;
+            properties.enabled= pin.PinMode==PinMode.MBN_PIN_MODE_ENABLED;
+            properties.minLength = pin.PinLengthMin;
+            properties.maxLength = pin.PinLengthMax;
 
-            return pSC;
+            return properties;
         }
 
         /// <summary>
@@ -184,14 +184,14 @@ namespace NativeWrapper
         private PinInfo createPinInfo(string eventName, int status, ref PinInfoNative pinInfo, uint requestId ) {
             // The native state and type values become strings through ToString, and requestId is
             // copied through unchanged so script can match it to the ID an operation returned.
-            PinInfo pSC = new PinInfo();
-            pSC.eventName = eventName;
-            pSC.status = (int)status;
-            pSC.pinState = pinInfo.pinState.ToString();
-            pSC.attemptsLeft = pinInfo.attemptsRemaining;
-            pSC.pinType = pinInfo.pinType.ToString();
-            pSC.requestId = requestId;
-            return pSC;
+            PinInfo info = new PinInfo();
+            info.eventName = eventName;
+            info.status = (int)status;
+            info.pinState = pinInfo.pinState.ToString();
+            info.attemptsLeft = pinInfo.attemptsRemaining;
+            info.pinType = pinInfo.pinType.ToString();
+            info.requestId = requestId;
+            return info;
         }
 
         private void OnCompleteEventHandler(string eventName, ref PinInfoNative pinInfo, uint requestId,
