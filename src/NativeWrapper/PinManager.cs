@@ -186,7 +186,7 @@ namespace NativeWrapper
             // copied through unchanged so script can match it to the ID an operation returned.
             PinInfo info = new PinInfo();
             info.eventName = eventName;
-            info.status = (int)status;
+            info.status = status;
             info.pinState = pinInfo.pinState.ToString();
             info.attemptsLeft = pinInfo.attemptsRemaining;
             info.pinType = pinInfo.pinType.ToString();
